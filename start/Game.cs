@@ -96,7 +96,7 @@ public static class Game
         Pointer(x, y);
         Input.down.Add(0);
         Under(x, y).Select(o => o.GetComponent<IPointerClickHandler>()).FirstOrDefault(h => h != null)
-            ?.OnPointerClick(new PointerEventData { position = new Vector2(x, y) });
+            ?.OnPointerClick(new PointerEventData());
     }
 
     /// <summary>Trigger messages when either is a trigger, else collision messages, to both objects.</summary>
