@@ -81,21 +81,22 @@ public static class Game
     }
 
     /// <summary>Moves the pointer: objects under it get OnMouseOver, those it left OnMouseExit.</summary>
-    static void Pointer(float x, float y)
+    static GameObject[] Pointer(float x, float y)
     {
         Input.mousePosition = new Vector3(x, y);
         var under = Under(x, y);
         foreach (var o in hovered.Except(under).ToList()) o.SendMessage("OnMouseExit");
         hovered.Clear();
         foreach (var o in under) { hovered.Add(o); o.SendMessage("OnMouseOver"); }
+        return under;
     }
 
     /// <summary>A press for the next frame, and a click to the first click handler under the pointer.</summary>
     static void Click(float x, float y)
     {
-        Pointer(x, y);
+        var under = Pointer(x, y);
         Input.down.Add(0);
-        Under(x, y).Select(o => o.GetComponent<IPointerClickHandler>()).FirstOrDefault(h => h != null)
+        under.Select(o => o.GetComponent<IPointerClickHandler>()).FirstOrDefault(h => h != null)
             ?.OnPointerClick(new PointerEventData());
     }
 

@@ -38,8 +38,9 @@ public static class Level
         Bride();
 
         var fan = Make("Fan", -8, 0);
-        fan.AddComponent<Animator>().AddState("Deactivate");
-        fan.GetComponent<Animator>().AddState("Activate", 0, null, new FanAnimationActivate(), new FanAnimationDeactivate(),
+        var fanAnimator = fan.AddComponent<Animator>();
+        fanAnimator.AddState("Deactivate");
+        fanAnimator.AddState("Activate", 0, null, new FanAnimationActivate(), new FanAnimationDeactivate(),
             new FanSpeedController { fanspeed = 2 }, new AnimationFPSSetter { fps = 120 });
         fan.AddComponent<Wind_Speed_Controll_InPrefab>().wind_speed = 1;
         var windbox = Box(Make("Windbox", 0, 2, fan), 2, 4, true).gameObject;
@@ -48,8 +49,9 @@ public static class Level
         windbox.AddComponent<WindBocSizeControl>();
         var fanDevice = Make("FanDevice", 0, 0, fan).AddComponent<GenericDevice>();
         var lift = Make("Lift", 12, 3);
-        lift.AddComponent<Animator>().AddState("Deactivate");
-        lift.GetComponent<Animator>().AddState("Activate");
+        var liftAnimator = lift.AddComponent<Animator>();
+        liftAnimator.AddState("Deactivate");
+        liftAnimator.AddState("Activate");
         var liftDevice = Make("LiftDevice", 0, 0, lift).AddComponent<GenericDevice>();
 
         var lever = Switch(Make("Lever", -3, 1), 0.5f, 0.5f, fanDevice);
@@ -98,8 +100,9 @@ public static class Level
     static GenericActivator Switch(GameObject o, float width, float height, GenericDevice device)
     {
         Box(o, width, height, true);
-        o.AddComponent<Animator>().AddState("TriggerDeactivate");
-        o.GetComponent<Animator>().AddState("TriggerActivate");
+        var animator = o.AddComponent<Animator>();
+        animator.AddState("TriggerDeactivate");
+        animator.AddState("TriggerActivate");
         var activator = o.AddComponent<GenericActivator>();
         activator.deviceToActivate = device;
         return activator;
