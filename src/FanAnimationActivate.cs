@@ -1,15 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// On entering the state, turns on the first wind effector and sprite in the fan's hierarchy.
+/// On entering the state, turns on the first wind effector in the fan's hierarchy and the sprite of
+/// its child "Windbox".
 /// </summary>
 public class FanAnimationActivate : StateMachineBehaviour {
 
 	override public void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex){
-        // Searches the animator object too, so a renderer on the fan itself may be found before
-        // the wind box's.
         animator.GetComponentInChildren<AreaEffector2D>().enabled = true;
-        animator.GetComponentInChildren<SpriteRenderer>().enabled = true;
+        animator.transform.Find("Windbox").GetComponent<SpriteRenderer>().enabled = true;
 
 	}
 

@@ -14,6 +14,7 @@ public class GenericActivator : MonoBehaviour, IPointerClickHandler
     public bool activeWhileTouchingObject;
 
     private Animator m_Animator;
+    private int objectsTouching;
 
     // Use this for initialization
     void Start ()
@@ -59,8 +60,8 @@ public class GenericActivator : MonoBehaviour, IPointerClickHandler
 
     void OnTriggerEnter2D(Collider2D collision)
     {
-        // Enter and exit are not counted, so with two objects inside, the first to leave turns it
-        // off.
+        // Enter and exit are counted, so with two objects inside, it stays on until the last leaves.
+        objectsTouching++;
         if (activeWhileTouchingObject && !active)
         {
             TriggerActivate();
@@ -69,7 +70,8 @@ public class GenericActivator : MonoBehaviour, IPointerClickHandler
 
     void OnTriggerExit2D(Collider2D collision)
     {
-        if (activeWhileTouchingObject && active)
+        objectsTouching--;
+        if (activeWhileTouchingObject && active && objectsTouching == 0)
         {
             TriggerDeactivate();
         }

@@ -33,13 +33,14 @@ public class Pushable : MonoBehaviour
         // bottom row is not seen.
         RaycastHit2D hit = Physics2D.Raycast(new Vector2(m_BoxCollider2D.bounds.max.x + distanceToWallToBeUnpushable, m_BoxCollider2D.bounds.min.y), Vector2.right);
 
-        // Pushable if nothing is hit or the hit is at least 0.1 units beyond the ray start.
-        return !hit.collider || (hit.distance >= distanceToWallToBeUnpushable);
+        // Pushable if nothing is hit or the hit lies beyond the ray start, itself 0.1 units past the
+        // edge; a ray starting inside a collider hits it at distance 0.
+        return !hit.collider || (hit.distance > 0f);
     }
 
     public bool CanBePushedLeft()
     {
         RaycastHit2D hit = Physics2D.Raycast(new Vector2(m_BoxCollider2D.bounds.min.x - distanceToWallToBeUnpushable, m_BoxCollider2D.bounds.min.y), Vector2.left);
-        return !hit.collider || (hit.distance >= distanceToWallToBeUnpushable);
+        return !hit.collider || (hit.distance > 0f);
     }
 }

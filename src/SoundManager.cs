@@ -20,13 +20,16 @@ public class SoundManager : MonoBehaviour
 
     private void Awake()
     {
-        // A second manager destroys itself so the first keeps serving sound.
+        // A second manager, such as the one the next level brings, destroys itself so the first
+        // keeps serving sound.
         if (_instance != null && _instance != this)
         {
             Destroy(gameObject);
             return;
         }
         _instance = this;
+        // Kept across scene loads, so a sound played just before a load is not cut off.
+        DontDestroyOnLoad(gameObject);
     }
 
     // Use this for initialization
