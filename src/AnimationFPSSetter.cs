@@ -12,7 +12,7 @@ public class AnimationFPSSetter: StateMachineBehaviour
 	{
 		// Speed is fps/60, so fps 30 gives speed 0.5 and fps 120 gives 2; it applies to the whole
 		// animator and stays after the state ends.
-		animator.speed = (fps * 1f)/60f;
+		animator.speed = fps / 60f;
 	}
 
 }
