@@ -14,7 +14,6 @@ public class Pulsing : MonoBehaviour
     {
         //change cursor when hovering over button
         Cursor.SetCursor(cursor, Vector2.zero, CursorMode.Auto);
-        Animator buttonAnimation = GetComponent<Animator>();
         // Needs an object named exactly "Cursor" with an animator in the scene.
         GameObject.Find("Cursor").GetComponent<Animator>().SetBool("Hovering", true);
     }
@@ -23,7 +22,6 @@ public class Pulsing : MonoBehaviour
     {
         //return standard cursor
         Cursor.SetCursor(null,Vector2.zero, CursorMode.Auto);
-        Animator buttonAnimation = GetComponent<Animator>();
         GameObject.Find("Cursor").GetComponent<Animator>().SetBool("Hovering", false);
 
     }
