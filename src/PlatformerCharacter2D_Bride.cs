@@ -72,10 +72,9 @@ public class PlatformerCharacter2D_Bride : MonoBehaviour
     void DoCharacterMovement()
     {
         //can only be 1 or -1 due to broken movement
-        float move = 0;
         // Always full input toward the facing direction, so speed builds until clamped at the
         // maximum.
-        move = m_FacingRight? 1 : -1;
+        float move = m_FacingRight? 1 : -1;
         // Unconsciousness is read from the current animator state on layer 0, not from a flag.
         if(!IsUnconscious())
         {
