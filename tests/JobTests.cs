@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// One test a job of ../shared/JOBS.md, then the rules they rest on, each through the start's
+/// One test a job of the game, then the rules they rest on, each through the start's
 /// "Level 1" and its typed lines. One class, so the tests never share the engine at once.
 /// </summary>
 public class JobTests
